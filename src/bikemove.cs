@@ -45,8 +45,8 @@ public class bikemove : MonoBehaviour {
 		accelarate = false;
 		brake = false;
 	
-		// Finish and fail set timeScale to 0, and that survives LoadLevel, so it is restored here.
-		Time.timeScale = 1;
+		// A timeScale of 0 left by a finish or a fall is restored by camer, which also freezes
+		// time for the Level1 help screen; resetting it here would undo that freeze.
 		
 			
 	}
@@ -154,7 +154,7 @@ public class bikemove : MonoBehaviour {
 			{
 				
 				// levecompletecheck is static, starts at 1, and gains 1 per finish.
-				Application.LoadLevel("LEVEL" + levecompletecheck);
+				Application.LoadLevel("Level" + levecompletecheck);
 
 			}
 		}
@@ -162,13 +162,13 @@ public class bikemove : MonoBehaviour {
 		if(GUI.Button(new Rect(Screen.width/2, Screen.height/128, Screen.width/10, Screen.height/20), "HOME"))
 		{
 			
-			Application.LoadLevel("START");
+			Application.LoadLevel("Menu");
 			
 		}
 		if(GUI.Button(new Rect(Screen.width/3, Screen.height/128, Screen.width/10, Screen.height/20), "LEVELS"))
 		{
 			
-			Application.LoadLevel("LEVELS");
+			Application.LoadLevel("SelectLevel");
 			
 		}
 	}	
@@ -180,6 +180,9 @@ public class bikemove : MonoBehaviour {
 			isfinish = true;
 			// Each entry into the Finish trigger adds one, even repeated entries.
 			levecompletecheck += 1;
+			// A finish opens the next level in the picker and, past level thresholds, trucks.
+			if (levecompletecheck > PlayerPrefs.GetInt(GameEnums.LevelsUnlocked))
+				PlayerPrefs.SetInt(GameEnums.LevelsUnlocked, levecompletecheck);
 
 		}
 	}

@@ -53,8 +53,7 @@ public class bikemove_3 : MonoBehaviour {
 		rearwheel.motorTorque = 0;
 
 		
-		// Undoes a timeScale of 0 left by an earlier finish.
-		Time.timeScale = 1;
+		// camer restores a timeScale of 0 left by an earlier finish.
 		
 			
 	}
@@ -174,20 +173,20 @@ public class bikemove_3 : MonoBehaviour {
 						if(GUI.Button(new Rect(Screen.width/3, (Screen.height/3.5f), Screen.width/6, Screen.height/6), "NEXT LEVEL"))
 						{
 								
-								Application.LoadLevel("LEVEL" + levecompletecheck);
+								Application.LoadLevel("Level" + levecompletecheck);
 
 						}
 		}
 		if(GUI.Button(new Rect(Screen.width/2, Screen.height/128, Screen.width/10, Screen.height/20), "HOME"))
 		{
 			
-			Application.LoadLevel("START");
+			Application.LoadLevel("Menu");
 			
 		}
 		if(GUI.Button(new Rect(Screen.width/3, Screen.height/128, Screen.width/10, Screen.height/20), "LEVELS"))
 		{
 			
-			Application.LoadLevel("LEVELS");
+			Application.LoadLevel("SelectLevel");
 			
 		}
 	}	
@@ -199,6 +198,9 @@ public class bikemove_3 : MonoBehaviour {
 			isfinish = true;
 			// This static is shared with the other scripts' scene naming and advances per finish.
 			levecompletecheck += 1;
+			// A finish opens the next level in the picker and, past level thresholds, trucks.
+			if (levecompletecheck > PlayerPrefs.GetInt(GameEnums.LevelsUnlocked))
+				PlayerPrefs.SetInt(GameEnums.LevelsUnlocked, levecompletecheck);
 
 		}
 	}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class JControlledCar : MonoBehaviour
+{
+	public static bool ispoint;
+}
