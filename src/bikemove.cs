@@ -180,7 +180,7 @@ public class bikemove : MonoBehaviour {
 			isfinish = true;
 			// Each entry into the Finish trigger adds one, even repeated entries.
 			levecompletecheck += 1;
-			// A finish opens the next level in the picker and, past level thresholds, trucks.
+			// Saves the raised count, which unlocks levels in the picker and trucks in the selection.
 			if (levecompletecheck > PlayerPrefs.GetInt(GameEnums.LevelsUnlocked))
 				PlayerPrefs.SetInt(GameEnums.LevelsUnlocked, levecompletecheck);
 

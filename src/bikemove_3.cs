@@ -198,7 +198,7 @@ public class bikemove_3 : MonoBehaviour {
 			isfinish = true;
 			// This static is shared with the other scripts' scene naming and advances per finish.
 			levecompletecheck += 1;
-			// A finish opens the next level in the picker and, past level thresholds, trucks.
+			// Saves the raised count, which unlocks levels in the picker and trucks in the selection.
 			if (levecompletecheck > PlayerPrefs.GetInt(GameEnums.LevelsUnlocked))
 				PlayerPrefs.SetInt(GameEnums.LevelsUnlocked, levecompletecheck);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -14,6 +15,7 @@ public abstract class GameTest
 {
 	protected GameTest ()
 	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.Reset ();
 		Scenes.Register ();
 		Levels.levelname = null;

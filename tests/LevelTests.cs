@@ -14,7 +14,7 @@ public class LevelTests : GameTest
 	public void LevelStartShowsHelpThenPansPausesAndFollowsTheThrottle ()
 	{
 		Levels.levelname = "Level1";
-		Run (Pref (GameEnums.LevelsUnlocked, 5), "load vehicleselection", Tap (1120, 180), "frames 15", Tap (1120, 180), "frames 15", Tap (640, 360));
+		Run (Pref (GameEnums.LevelsUnlocked, 5), "load vehicleselection", Tap (1120, 180), "frames 15", Tap (1120, 180), "frames 15", Tap (640, 360), "frames 2");
 		Assert.Equal ("Level1", Scene);
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (Find ("playerPoint").transform.position, Find ("monsterbike_truck3(Clone)").transform.position);
@@ -86,6 +86,8 @@ public class LevelTests : GameTest
 		Assert.Equal (0, Wheel ("frontwheel").motorTorque);
 		Run ("frames 1");
 		Assert.Equal (brake + 0.1f, Wheel ("rearwheel").brakeTorque, 4);
+		Run (Button ("HOME"));
+		Assert.Equal ("Menu", Scene);
 	}
 
 	[Fact]

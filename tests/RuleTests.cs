@@ -12,6 +12,24 @@ public class RuleTests : GameTest
 			Run (Tap (1120, 180), "frames 16");
 	}
 
+	/// <summary>Level n is tapped where the picker pages it into view.</summary>
+	[Fact]
+	public void EachLevelOpensExactlyAtItsUnlockCount ()
+	{
+		for (int level = 2; level <= 10; level++) {
+			Run (Pref (GameEnums.LevelsUnlocked, level - 1), "load SelectLevel");
+			Assert.True (Any ("lock" + level).activeSelf);
+			Assert.True (level == 2 || !Any ("lock" + (level - 1)).activeSelf);
+			for (int page = 3; page < level; page++)
+				Run (Button ("next"), "frames 16");
+			string tile = level <= 3 ? Tap (160 + 480 * (level - 1), 480) : Tap (1210, 480);
+			Run (tile);
+			Assert.Equal ("SelectLevel", Scene);
+			Run (Pref (GameEnums.LevelsUnlocked, level), tile);
+			Assert.Equal ("Level" + level, Levels.levelname);
+		}
+	}
+
 	[Fact]
 	public void EachTruckOpensOneLevelPastItsThreshold ()
 	{
