@@ -180,7 +180,9 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit ();
 			float nearest = maxDistance;
-			foreach (GameObject go in Engine.objects)
+			foreach (GameObject go in Engine.objects) {
+				if (!go.activeInHierarchy)
+					continue;
 				foreach (Collider box in go.GetComponents<Collider> ()) {
 					float enter = 0;
 					float exit = nearest;
@@ -197,11 +199,12 @@ namespace UnityEngine
 						enter = Math.Max (enter, Math.Min (low / d, high / d));
 						exit = Math.Min (exit, Math.Max (low / d, high / d));
 					}
-					if (enter <= exit && go.activeInHierarchy) {
+					if (enter <= exit) {
 						nearest = enter;
 						hitInfo.transform = go.transform;
 					}
 				}
+			}
 			return hitInfo.transform != null;
 		}
 	}
