@@ -59,6 +59,9 @@ public class MSMenu : MonoBehaviour
 		
 	void Start()
 	{
+		// A finish, a fall or the pause button stops time, and HOME keeps it stopped; the button
+		// tweens below need it running.
+		Time.timeScale = 1;
 		// Each default is written only when its key is absent, so existing progress is never
 		// overwritten. LevelsUnlocked starts at 1, which leaves Level1 as the only open level in
 		// the picker.

@@ -68,6 +68,7 @@ public class VehSelection : MonoBehaviour
 		fromvehicle = false;
 		clickCount = 0;
 		camer.savePoint1 = false;
+		camer.savePoint2 = false;
 		SmoothFollowCs.savePoint1 = false;
 		truck1 = GameObject.Find ("truck1");
 		truck2 = GameObject.Find ("truck2");

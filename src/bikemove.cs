@@ -153,7 +153,7 @@ public class bikemove : MonoBehaviour {
 			if(GUI.Button(new Rect(Screen.width/3, (Screen.height/3.5f), Screen.width/6, Screen.height/6), "NEXT LEVEL"))
 			{
 				
-				// levecompletecheck is static, starts at 1, and gains 1 per finish.
+				// levecompletecheck is the level after the one finished.
 				Application.LoadLevel("Level" + levecompletecheck);
 
 			}
@@ -178,9 +178,10 @@ public class bikemove : MonoBehaviour {
 		if(col.gameObject.name == "Finish")
 		{
 			isfinish = true;
-			// Each entry into the Finish trigger adds one, even repeated entries.
-			levecompletecheck += 1;
-			// Saves the raised count, which unlocks levels in the picker and trucks in the selection.
+			// The level after the one finished, from the scene's name: "Level3" gives 4. NEXT LEVEL
+			// loads it, and repeated entries give the same number.
+			levecompletecheck = int.Parse(Application.loadedLevelName.Replace("Level", "")) + 1;
+			// Saves the raised number, which unlocks levels in the picker and trucks in the selection.
 			if (levecompletecheck > PlayerPrefs.GetInt(GameEnums.LevelsUnlocked))
 				PlayerPrefs.SetInt(GameEnums.LevelsUnlocked, levecompletecheck);
 

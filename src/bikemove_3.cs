@@ -196,9 +196,10 @@ public class bikemove_3 : MonoBehaviour {
 		if(col.gameObject.name == "Finish")
 		{
 			isfinish = true;
-			// This static is shared with the other scripts' scene naming and advances per finish.
-			levecompletecheck += 1;
-			// Saves the raised count, which unlocks levels in the picker and trucks in the selection.
+			// The level after the one finished, from the scene's name: "Level3" gives 4. NEXT LEVEL
+			// loads it, and repeated entries give the same number.
+			levecompletecheck = int.Parse(Application.loadedLevelName.Replace("Level", "")) + 1;
+			// Saves the raised number, which unlocks levels in the picker and trucks in the selection.
 			if (levecompletecheck > PlayerPrefs.GetInt(GameEnums.LevelsUnlocked))
 				PlayerPrefs.SetInt(GameEnums.LevelsUnlocked, levecompletecheck);
 

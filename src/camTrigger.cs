@@ -32,7 +32,7 @@ public class camTrigger : MonoBehaviour
 				}
 				if (col.gameObject.name == "SavePoint1") {
 
-						// These static flags are read elsewhere; VehSelection resets savePoint1.
+						// These static flags are read elsewhere; VehSelection resets both.
 						camer.savePoint1 = true;
 						iTween.FadeTo (savePointText.gameObject, iTween.Hash ("alpha", 1, "time", 1, "delay", 1, "easetype", "easeOutQuint"));	
 						iTween.MoveTo (savePointText.gameObject, iTween.Hash ("x", 0.4f, "time", 1, "delay", 1.0f, "easetype", "easeOutQuint"));	

@@ -131,6 +131,13 @@ public class camer : MonoBehaviour
         playerPoint = GameObject.Find("playerPoint");
         // The name must match a prefab in a Resources folder.
         GameObject temp = Instantiate(Resources.Load(bikeToLoad)) as GameObject;
+        // A save point holds only for the level where it was passed; LevelName still names the
+        // level loaded before this one.
+        if (LevelName != Application.loadedLevelName)
+        {
+            savePoint1 = false;
+            savePoint2 = false;
+        }
         if (!savePoint1 && !savePoint2)
         {
             temp.transform.position = playerPoint.transform.position;
@@ -138,13 +145,14 @@ public class camer : MonoBehaviour
         }
 
 
-        if (!noSavePoints && savePoint1)
+        if (!noSavePoints && (savePoint1 || savePoint2))
         {
             
             temp.transform.position = BodyTriggerCs.SavedPos;
             print("position " + BodyTriggerCs.SavedPos);
-            // Clearing the flag makes the next load start at playerPoint again.
+            // Clearing the flags makes the next load start at playerPoint again.
             savePoint1 = false;
+            savePoint2 = false;
         }
 
 

@@ -120,6 +120,9 @@ public class Levels : MonoBehaviour
 
 	void Start ()
 	{
+		// A finish, a fall or the pause button stops time, and LEVELS keeps it stopped; the paging
+		// tween and makebuttonWork need it running.
+		Time.timeScale = 1;
 	
 		homebtn = GameObject.Find ("home").guiTexture;
 		

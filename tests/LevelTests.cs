@@ -42,7 +42,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void TruckDrivesShiftsFallsAndFinishes ()
 	{
-		Run ("load Level1", "axis Vertical 1", "frames 1");
+		Run ("load Level3", "axis Vertical 1", "frames 1");
 		Assert.Equal (150, Wheel ("frontwheel").motorTorque);
 		Assert.Equal (150, Wheel ("rearwheel").motorTorque);
 		bikemove drive = Find ("body").GetComponent<bikemove> ();
@@ -57,18 +57,21 @@ public class LevelTests : GameTest
 		Assert.False (Shown ("Reset"));
 		Run ("move body 0 -20 0", "frames 1");
 		Run (Button ("Reset"));
-		Assert.Equal ("Level1", Scene);
+		Assert.Equal ("Level3", Scene);
 		Assert.Equal (2, Find ("body").transform.position.y);
 
 		Run ("enter body Finish", "frames 1");
-		Assert.Equal (2, PlayerPrefs.GetInt (GameEnums.LevelsUnlocked));
+		Assert.Equal (4, PlayerPrefs.GetInt (GameEnums.LevelsUnlocked));
 		Run (Button ("NEXT LEVEL"));
-		Assert.Equal ("Level2", Scene);
-		Run (Button ("HOME"));
-		Assert.Equal ("Menu", Scene);
-		Run ("load Level1");
-		Run (Button ("LEVELS"));
+		Assert.Equal ("Level4", Scene);
+		// HOME and LEVELS from a finish or a fall, where time stands still, lead to working menus.
+		Run ("enter body Finish", "frames 1");
+		Run (Button ("HOME"), "frames 70", Tap (253, 277));
 		Assert.Equal ("SelectLevel", Scene);
+		Run ("load Level1", "move body 0 -20 0", "frames 1");
+		Run (Button ("LEVELS"));
+		Run (Button ("next"), "frames 20");
+		Assert.Equal (17.5f, Find ("Level4").transform.position.x, 3);
 	}
 
 	[Fact]
@@ -112,6 +115,14 @@ public class LevelTests : GameTest
 		Run ("enter body cam1", "frames 60");
 		Assert.Equal (camera.camview1.x, camera.relCameraPos.x, 2);
 		Assert.Equal (camera.camview1.y, camera.relCameraPos.y, 2);
+
+		Run ("enter body SavePoint2", "move body 0 -20 0", "frames 1");
+		Run (Button ("Reset"));
+		Assert.Equal (Find ("SavePoint2").transform.position, Find ("monsterbike(Clone)").transform.position);
+		Run ("enter body SavePoint1", "enter body Finish", "frames 1");
+		Run (Button ("NEXT LEVEL"));
+		Assert.Equal ("Level2", Scene);
+		Assert.Equal (Find ("playerPoint").transform.position, Find ("monsterbike(Clone)").transform.position);
 	}
 
 	[Fact]

@@ -90,9 +90,11 @@ public class RuleTests : GameTest
 	public void FinishRaisesSavedProgressButNeverLowersIt (string truck)
 	{
 		VehSelection.selectedbike = truck;
-		Run (Pref (GameEnums.LevelsUnlocked, 1), "load Level1", "enter body Finish");
-		Assert.Equal (2, PlayerPrefs.GetInt (GameEnums.LevelsUnlocked));
-		Run (Pref (GameEnums.LevelsUnlocked, 5), "enter body Finish");
+		Run (Pref (GameEnums.LevelsUnlocked, 3), "load Level3", "enter body Finish");
+		Assert.Equal (4, PlayerPrefs.GetInt (GameEnums.LevelsUnlocked));
+		Run (Pref (GameEnums.LevelsUnlocked, 5), "enter body Finish", "frames 1");
 		Assert.Equal (5, PlayerPrefs.GetInt (GameEnums.LevelsUnlocked));
+		Run (Button ("NEXT LEVEL"));
+		Assert.Equal ("Level4", Scene);
 	}
 }
