@@ -211,12 +211,12 @@ public class VehSelection : MonoBehaviour
 						rotobj = truck1;
 						LockBtn.SetActive (false);
 					}
-					// Slot 0 uses an absolute target of x 0. Other slots move 30 right of the
-					// current x, e.g. from slot 2 (-60) to slot 1 the target is -30.
+					// Absolute targets, as for next, so a tap during a slide still ends on the slot,
+					// e.g. slot 1 moves to x -30.
 					if(clickCount < 1)
 						iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount * increase, "time", .5));
 					else
-						iTween.MoveTo (Bikes, iTween.Hash ("x",Bikes.transform.position.x +  increase, "time", .5f));
+						iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount * -increase, "time", .5f));
 
 
 				}
@@ -328,7 +328,6 @@ public class VehSelection : MonoBehaviour
 		else {
 			print ("in :::" + Levels.levelname);
 			if (Levels.levelname != string.Empty) {
-				Application.LoadLevel (Levels.levelname);
 				// Set before LoadingScene loads, so that scene knows its target.
 				Loading.levelName = Levels.levelname;
 				Application.LoadLevel ("LoadingScene");

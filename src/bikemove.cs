@@ -84,7 +84,7 @@ public class bikemove : MonoBehaviour {
 			frontwheel.motorTorque = (engtorque/gearratio[currentgear]) * 1f;
 			rearwheel.motorTorque = (engtorque/gearratio[currentgear]) * 1f;
 			rearwheel.brakeTorque = 0f;
-			speedtext.text = "SPEED ::" + rigidbody.velocity.magnitude.ToString("F1") + "km/h";
+			speedtext.text = "SPEED ::" + (rigidbody.velocity.magnitude * 3.6f).ToString("F1") + "km/h";
 			
 		}
 		
@@ -92,7 +92,8 @@ public class bikemove : MonoBehaviour {
 		{
 			frontwheel.motorTorque = 0f;
 			rearwheel.motorTorque = 0f;
-			speedtext.text = "SPEED ::" + rigidbody.velocity.magnitude.ToString("F1") + "km/h";
+			rearwheel.brakeTorque = 0f;
+			speedtext.text = "SPEED ::" + (rigidbody.velocity.magnitude * 3.6f).ToString("F1") + "km/h";
 		}
 		
 		// The brake is one-shot and is cleared each frame. A button must set it every frame to

@@ -145,7 +145,9 @@ public class camer : MonoBehaviour
         }
 
 
-        if (!noSavePoints && (savePoint1 || savePoint2))
+        // Kept apart from the flags, which are cleared below, so the camera can follow the truck.
+        bool atSavePoint = !noSavePoints && (savePoint1 || savePoint2);
+        if (atSavePoint)
         {
             
             temp.transform.position = BodyTriggerCs.SavedPos;
@@ -166,8 +168,8 @@ public class camer : MonoBehaviour
         // already run, so the camera is placed directly.
         if (camDelay > 500)
         {
-            print(BodyTriggerCs.SavedPos + " save point " + savePoint1);
-            if (savePoint1)
+            print(BodyTriggerCs.SavedPos + " save point " + atSavePoint);
+            if (atSavePoint)
             {
                 transform.position = BodyTriggerCs.SavedPos;
             }

@@ -51,7 +51,7 @@ public class LevelTests : GameTest
 		Assert.Equal (240, Wheel ("rearwheel").motorTorque);
 		Run ("rpm frontwheel 300", "velocity body 3 4 0", "frames 1");
 		Assert.Equal (0, drive.currentgear);
-		Assert.Equal ("SPEED ::5.0km/h", Find ("speed").guiText.text);
+		Assert.Equal ("SPEED ::18.0km/h", Find ("speed").guiText.text);
 		Assert.Equal ("TIME :: 0.1", Find ("Time").guiText.text);
 
 		Assert.False (Shown ("Reset"));
@@ -102,9 +102,11 @@ public class LevelTests : GameTest
 		Run ("frames 80");
 		Assert.Equal (0, text.color.a);
 
+		Run (Button ("skip"));
 		Run ("move body 0 -20 0", "frames 1");
 		Run (Button ("Reset"));
 		Assert.Equal (Find ("SavePoint1").transform.position, Find ("monsterbike(Clone)").transform.position);
+		Assert.Equal (100, Find ("Main Camera").transform.position.x, 0);
 
 		Run ("enter body circle", "frames 85");
 		Assert.True (camTrigger.iscirclepoint);
