@@ -204,10 +204,10 @@ public class camer : MonoBehaviour
 			// While accelerating, the near view backs off 0.1 per frame down to -18; on release it
 			// returns 0.2 per frame to -10, so 80 frames out and 40 back.
 			if (camview1.z > -18)
-				camview1.z -= (float) 0.1;
+				camview1.z -= 0.1f;
 		} else {
 			if (camview1.z < -10)
-				camview1.z += (float) 0.2;
+				camview1.z += 0.2f;
 		}
 		
 
@@ -338,7 +338,7 @@ public class camer : MonoBehaviour
     {
         GUIStyle myLabelStyle = new GUIStyle();
 
-        myLabelStyle.font = (Font)myFont;
+        myLabelStyle.font = myFont;
 
         myLabelStyle.normal.textColor = Color.black;  //choose color you want
 
@@ -373,7 +373,7 @@ public class camer : MonoBehaviour
 
         GUIStyle myLabelStyle2 = new GUIStyle();
 
-        myLabelStyle2.font = (Font)myFont;
+        myLabelStyle2.font = myFont;
 
         myLabelStyle2.normal.textColor = Color.black;  //choose color you want
 
