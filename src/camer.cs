@@ -38,7 +38,7 @@ public class camer : MonoBehaviour
     public static int gameActive = 0;
     public Transform CameraPos;		//this is used to get the starting position of the camera
     private float tempZoom;
-    private float tempVal;
+    private float panX;
     private Vector3 relPlayerPosition;
 
     private void Awake()
@@ -130,7 +130,7 @@ public class camer : MonoBehaviour
 
         playerPoint = GameObject.Find("playerPoint");
         // The name must match a prefab in a Resources folder.
-        GameObject temp = Instantiate(Resources.Load(bikeToLoad)) as GameObject;
+        GameObject truck = Instantiate(Resources.Load(bikeToLoad)) as GameObject;
         // A save point holds only for the level where it was passed; LevelName still names the
         // level loaded before this one.
         if (LevelName != Application.loadedLevelName)
@@ -140,7 +140,7 @@ public class camer : MonoBehaviour
         }
         if (!savePoint1 && !savePoint2)
         {
-            temp.transform.position = playerPoint.transform.position;
+            truck.transform.position = playerPoint.transform.position;
 
         }
 
@@ -150,7 +150,7 @@ public class camer : MonoBehaviour
         if (atSavePoint)
         {
             
-            temp.transform.position = BodyTriggerCs.SavedPos;
+            truck.transform.position = BodyTriggerCs.SavedPos;
             print("position " + BodyTriggerCs.SavedPos);
             // Clearing the flags makes the next load start at playerPoint again.
             savePoint1 = false;
@@ -243,11 +243,11 @@ public class camer : MonoBehaviour
 
                 // The intro pan slides the camera 2 units left per frame while it is still right
                 // of the target.
-                tempVal = transform.position.x;
-                tempVal -= 2;
+                panX = transform.position.x;
+                panX -= 2;
                 if (transform.position.x > newPos.x)
                 {
-                    transform.position = new Vector3(tempVal, transform.position.y, transform.position.z);
+                    transform.position = new Vector3(panX, transform.position.y, transform.position.z);
                 }
                 // Resetting every intro frame keeps the level timer at zero until the pan ends,
                 // and gameActive 0 hides the pause button.
