@@ -140,8 +140,7 @@ public class Levels : MonoBehaviour
 			
 			string levelname = "Level" + i;
 			print (levelname);
-			GameObject levelName = GameObject.Find (levelname);
-			golevels [i - 1] = levelName;
+			golevels [i - 1] = GameObject.Find (levelname);
 		}
 		
 		checklocks ();
