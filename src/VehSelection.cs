@@ -88,7 +88,7 @@ public class VehSelection : MonoBehaviour
 		int textSize = Screen.width/50;
 		print(Screen.width / 50 + " a  : " + textSize);
 		LevelLockInfo.pixelOffset = new Vector2 (Screen.width/15, -Screen.height/80f);
-		LevelLockInfo.fontSize = Screen.width/50;
+		LevelLockInfo.fontSize = textSize;
 		LevelLockInfo.text = string.Empty;
 		// Prev starts dimmed because slot 0 cannot go back.
 		iTween.FadeTo (btn_prev.gameObject, iTween.Hash ("alpha", .2, "time", .5, "delay", .5));
