@@ -280,7 +280,7 @@ public class VehSelection : MonoBehaviour
 							LockBtn.SetActive (true);
 							LevelLockInfo.text = "Complete 8th Level to Unlock";
 						}
-						MonoBehaviour.print ("make false here");
+						print ("make false here");
 
 						// Next dims at the last slot.
 						iTween.FadeTo (btn_next.gameObject, iTween.Hash ("alpha", .2, "time", .5, "delay", .5));
@@ -319,7 +319,7 @@ public class VehSelection : MonoBehaviour
 	/// </summary>
 	void goToOtherLevel(){
 		if (cameFromLevelCompeter) {
-			MonoBehaviour.print("in looopp");
+			print ("in looopp");
 			Motorcycle_Controller.CurrentLevel++;
 			Application.LoadLevel ("Level" + Motorcycle_Controller.CurrentLevel);
 			// Clearing the flag sends the next call down the normal menu path.
