@@ -211,12 +211,9 @@ public class VehSelection : MonoBehaviour
 						rotobj = truck1;
 						LockBtn.SetActive (false);
 					}
-					// Absolute targets, as for next, so a tap during a slide still ends on the slot,
-					// e.g. slot 1 moves to x -30.
-					if(clickCount < 1)
-						iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount * increase, "time", .5));
-					else
-						iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount * -increase, "time", .5f));
+					// Absolute target, as for next, so a tap during a slide still ends on the slot,
+					// e.g. slot 1 moves to x -30 and slot 0 to x 0.
+					iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount * -increase, "time", .5f));
 
 
 				}
